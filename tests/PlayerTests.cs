@@ -10,13 +10,13 @@ public class PlayerTests : Scene
         var move = Player();
         var animator = move.GetComponent<Animator>();
 
-        HoldFor("d", 10);
+        HoldFor("d", 8);
         Near(new Vector3(1, 0, 0), move.transform.forward);
-        HoldFor("z", 10);
+        HoldFor("z", 8);
         Near(new Vector3(4, 1, 0), move.transform.position);
-        HoldFor("s", 10);
+        HoldFor("s", 8);
         Near(new Vector3(2, 1, 0), move.transform.position);
-        HoldFor("q", 5);
+        HoldFor("q", 4);
         Near(new Vector3(0.71f, 0, 0.71f), move.transform.forward);
 
         Host.Press(KeyCode.Space);
@@ -64,14 +64,14 @@ public class PlayerTests : Scene
         move.gameObject.SendMessage("OnTriggerEnter", water);
         Host.Press(KeyCode.Space);
         Host.Press(KeyCode.A);
-        HoldFor("z", 10);
+        HoldFor("z", 8);
         Near(new Vector3(0, 1, 2), move.transform.position);
         Assert.True(animator.GetBool("Swim 02"));
         Assert.Equal(0, move.GetComponent<Rigidbody>().velocity.y);
         Assert.False(animator.GetBool("Spear Melee Attack 02"));
 
         move.gameObject.SendMessage("OnTriggerExit", water);
-        HoldFor("z", 10);
+        HoldFor("z", 8);
         Near(new Vector3(0, 1, 6), move.transform.position);
         Assert.False(animator.GetBool("Swim 02"));
     }

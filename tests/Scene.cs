@@ -7,7 +7,8 @@ using Xunit;
 /// objects placed, components added, fields wired as in the inspector.</summary>
 public abstract class Scene
 {
-    protected const float Step = 0.1f;
+    /// <summary>An eighth of a second: a step that sums without rounding.</summary>
+    protected const float Step = 0.125f;
 
     protected Scene() => Host.Clear();
 
