@@ -38,7 +38,10 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public float volume = 1;
+        float level = 1;
+
+        /// <summary>Kept between 0 and 1.</summary>
+        public float volume { get => level; set => level = Math.Clamp(value, 0, 1); }
         public bool isPlaying { get; private set; }
 
         public void Play() => isPlaying = true;
