@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Quest item. The count starts from the number shown in counterText, and reaching 4 switches to
-/// cam1 and reveals tp.
+/// Quest item. The player's touch counts on from the number shown in counterText, and reaching 4
+/// switches to cam1 and reveals tp.
 /// </summary>
 public class Questcounter : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class Questcounter : MonoBehaviour
         if(other.tag == "Player")
         {
             gameObject.SetActive(false);
-            counter++;
+            counter = int.Parse(counterText.GetComponent<Text>().text) + 1;
             counterText.GetComponent<Text>().text = counter.ToString();
         }
         // Checked on every trigger contact, not only the player's.

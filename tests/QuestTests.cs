@@ -18,11 +18,17 @@ public class QuestTests : Scene
         ascension.transform.SetParent(tp.transform);
         (ascension.camplayer, ascension.cam1, ascension.player) = (camplayer, cam1, player.gameObject);
 
-        for (var found = 1; found <= 4; found++)
+        Questcounter Item()
         {
             var item = Place("Item").AddComponent<Questcounter>();
             (item.counterText, item.camplayer, item.cam1, item.tp) = (counter.gameObject, camplayer, cam1, tp);
             Host.Run(1, Step);
+            return item;
+        }
+        var items = new[] { Item(), Item(), Item() };
+        for (var found = 1; found <= 4; found++)
+        {
+            var item = found < 4 ? items[found - 1] : Item();
             item.gameObject.SendMessage("OnTriggerEnter", Place("Rock").AddComponent<Collider>());
             Assert.True(item.gameObject.activeSelf);
             Assert.Equal((found - 1).ToString(), counter.text);
