@@ -87,6 +87,10 @@ public class Music : MonoBehaviour
                 {
                     plainmusic.volume = plainmusic.volume - 0.01f;
                 }
+                if (fightmusic.isPlaying)
+                {
+                    fightmusic.Stop();
+                }
                 if (!bossmusic.isPlaying)
                 {
                     bossmusic.Play();
@@ -99,6 +103,10 @@ public class Music : MonoBehaviour
             if (plainmusic.volume > 0)
             {
                 plainmusic.volume = plainmusic.volume - 0.01f;
+            }
+            if (fightmusic.isPlaying)
+            {
+                fightmusic.Stop();
             }
             if (!pierrusmusic.isPlaying)
             {
