@@ -25,7 +25,7 @@ public class finalScene : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        cam2.GetComponent<Camera>().fieldOfView = normal;
+        cam2.fieldOfView = normal;
         cam2.enabled = false;
     }
 
@@ -48,8 +48,8 @@ public class finalScene : MonoBehaviour
             // Lerp with Time.deltaTime * 3 closes a fixed share of the gap each frame and never
             // reaches 30 exactly, hence the < 31 test. At 60 fps each frame closes 5% of the gap
             // from 100.
-            cam2.GetComponent<Camera>().fieldOfView = Mathf.Lerp(cam2.GetComponent<Camera>().fieldOfView, zoom, Time.deltaTime * smooth);
-            if (cam2.GetComponent<Camera>().fieldOfView < zoom+1)
+            cam2.fieldOfView = Mathf.Lerp(cam2.fieldOfView, zoom, Time.deltaTime * smooth);
+            if (cam2.fieldOfView < zoom+1)
             {
                 UiObject.SetActive(true);
                 TextBox.GetComponent<Text>().text = "Mes remerciements.";
